@@ -117,7 +117,7 @@ namespace MidaNor
                     SmartSignChannel = oCfg.signData._SSCard;
                 }
                 sCertName = oCfg.signData._Certificate;
-                sPIN = CryptUtility.Decrypt(oCfg.signData._PIN, "sps");
+                sPIN = CryptUtility.Decrypt(oCfg.signData._PIN, "PIN_KEY_PLACEHOLDER");
                 sLeft = oCfg.signData._Left.ToString();
                 sTop = oCfg.signData._Top.ToString();
                 sWidth = oCfg.signData._Width.ToString();
@@ -146,7 +146,7 @@ namespace MidaNor
                     return;
                 }
                 sCertName = oCfg.signData._Certificate2;
-                sPIN = CryptUtility.Decrypt(oCfg.signData._PIN2, "sps");
+                sPIN = CryptUtility.Decrypt(oCfg.signData._PIN2, "PIN_KEY_PLACEHOLDER");
                 sLeft = oCfg.signData._Left2.ToString();
                 sTop = oCfg.signData._Top2.ToString();
                 sWidth = oCfg.signData._Width2.ToString();
@@ -312,22 +312,22 @@ namespace MidaNor
                 // box.
                 if (sCertName.Length < 1)
                 {
-                    IO.Log(String.Format("Missing Certificate"));
+                    Global.Write2Log(String.Format("Missing Certificate"));
                     return false;
                 }
 
                 if (sPIN.Length < 0)
                 {
-                    IO.Log(String.Format("Missing Pin Code"));
+                    Global.Write2Log(String.Format("Missing Pin Code"));
                     return false;
                 }
-                IO.Log(String.Format("Begin signing"));
+                Global.Write2Log(String.Format("Begin signing"));
                 PDFSign oPDFSign = new PDFSign();
                 oPDFSign.LoadPDFDocument(File.ReadAllBytes(sFilePath));
                 // The certificate is searched by common name in the current user's personal store.
                 oPDFSign.DigitalSignatureCertificate = oPDFSign.LoadCertificate(false, DigitalCertificateSearchCriteria.CommonName, sCertName, DigitalCertificateScope.UserMy, true);
 
-                IO.Log(String.Format("Certficate loaded"));
+                Global.Write2Log(String.Format("Certficate loaded"));
                 // Page "0" puts the stamp on every page, and "-1" puts it on the last page. Any
                 // other value is a 1-based page number, and a value that is not a number throws.
                 if (sPage == "0")

@@ -76,6 +76,7 @@ namespace MidaNor
                     }
                     break;
                 case "SETUPSCANNER":
+                    new frmScanner().ShowDialog();
                     break;
                 case "SETUPSIGN":
                     break;
@@ -305,7 +306,7 @@ namespace MidaNor
                             String finalFilePath = System.IO.Path.Combine(m_sOutPath, m_sFileName);
                             if (c._Sign == 1 && Global.CheckSigningState())
                             {
-                                if (ValmeRix.SignUtility.Sign(outputFile))
+                                if (SignUtility.Sign(outputFile))
                                 {
                                     // File.Move on .NET Framework 4 throws if the target exists,
                                     // so an older file of the same name is deleted first.
@@ -350,7 +351,7 @@ namespace MidaNor
                                 sOutputFile = System.IO.Path.GetDirectoryName(s);
                                 if (c._Sign == 1 && Global.CheckSigningState())
                                 {
-                                    if (ValmeRix.SignUtility.Sign(s))
+                                    if (SignUtility.Sign(s))
                                     {
                                         // Same delete-before-move as in single mode, with the
                                         // target in the output folder under the document's own
@@ -447,6 +448,7 @@ namespace MidaNor
             }
 
             String[] sPath = Directory.GetFiles(tempPath);
+            Array.Sort(sPath, (a, b) => Convert.ToInt32(System.IO.Path.GetFileNameWithoutExtension(a)) - Convert.ToInt32(System.IO.Path.GetFileNameWithoutExtension(b)));
 
             Configure c = new Configure(m_sConfigFileName);
             // With CopyBarcode set, every page of a document must carry the barcode. A page

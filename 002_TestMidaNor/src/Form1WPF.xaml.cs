@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Atalasoft.EZTwain;
+using MidaNor;
 
 namespace TestMidaNor
 {
