@@ -117,8 +117,12 @@ namespace MidaNor
             if (!Directory.Exists(m_sOutPath))
                 Directory.CreateDirectory(m_sOutPath);            
             
+            // On a first run config.xml is only written by the licence check after this, so the
+            // fallback settings are its defaults.
             if (File.Exists(sAppConfigPath))            
                 appConfig = SerializableData.DeserializeFromXML(sAppConfigPath);
+            else
+                appConfig = new SerializableData();
             
         }
 
