@@ -513,8 +513,8 @@ namespace MidaNor
             }
             else
             {
-                // Otherwise a barcode page opens a document, and the pages without a barcode that
-                // follow it join that document. Pages before the first barcode each become a
+                // Otherwise a barcode page opens a document, and the pages without a barcode, or
+                // with the same barcode, that follow it join that document. Pages before the first barcode each become a
                 // NoBarcode file. For example, pages none, A, none, B, none give a NoBarcode file,
                 // A.pdf (pages 2 and 3) and B.pdf (pages 4 and 5).
                 String curBarcode = "";
@@ -523,7 +523,7 @@ namespace MidaNor
                     String ss = ScanBarcode(sPath[i], ref sResult);
                     if (ss.Length > 0)
                     {
-                        if (curBarcode.Length > 0)
+                        if (curBarcode.Length > 0 && curBarcode != ss)
                         {
                                 String outDocPath = BarcodeDocPath(sTempPDFPath, curBarcode);
                                 QP.MergeFileList(curBarcode, outDocPath);
