@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -18,6 +19,7 @@ namespace Tests
         [STAThread]
         public static void Main(string[] args)
         {
+            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
             MethodInfo script = null;
             if (args[1] != "-")
             {
@@ -32,23 +34,28 @@ namespace Tests
                 {
                     if (!form.Visible || !handled.Add(form))
                         continue;
+                    // Acted on from the message queue rather than in the tick: a dialog that
+                    // the action opens runs its own loop, where the timer must go on ticking.
                     Type type = form.GetType();
                     if (type.Name == "MessageBoxForm")
                     {
                         Console.WriteLine("MESSAGE: " + ((string)type.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Replace("\r\n", " ").Replace("\n", " "));
-                        ((Button[])type.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))[0].PerformClick();
+                        form.BeginInvoke((Action)((Button[])type.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))[0].PerformClick);
                     }
                     else if (script != null)
                     {
-                        try
+                        form.BeginInvoke((Action)(() =>
                         {
-                            script.Invoke(null, new object[] { form });
-                        }
-                        catch (Exception ex)
-                        {
-                            Console.WriteLine("SCRIPT FAILED: " + ex);
-                            Environment.Exit(99);
-                        }
+                            try
+                            {
+                                script.Invoke(null, new object[] { form });
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine("SCRIPT FAILED: " + ex);
+                                Environment.Exit(99);
+                            }
+                        }));
                     }
                 }
             };

@@ -112,7 +112,7 @@ namespace Tests
         public Run(Process process)
         {
             System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
-            if (!process.WaitForExit(120000))
+            if (!process.WaitForExit(60000))
             {
                 process.Kill();
                 throw new TimeoutException("the program did not end: " + output.Result);

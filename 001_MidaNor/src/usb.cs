@@ -33,7 +33,7 @@ namespace MidaNor
                 {
                     DateTime dt = DateTime.Now;
                     msg = dt.ToString() + " " + msg;
-                    string strPath = Process.GetCurrentProcess().MainModule.FileName + ".log";
+                    string strPath = Application.ExecutablePath + ".log";
                     if (!File.Exists(strPath))
                     {
                         using (StreamWriter sw = new StreamWriter(new FileStream(strPath, FileMode.Create, FileAccess.Write)))
