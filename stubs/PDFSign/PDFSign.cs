@@ -108,7 +108,7 @@ namespace PDFSignDll
             {
                 PdfPage pdfPage = document.Pages[page];
                 using (XGraphics gfx = XGraphics.FromPdfPage(pdfPage))
-                    DrawAppearance(gfx, new XRect(r.X, pdfPage.Height.Point - r.Y - r.Height, r.Width, r.Height));
+                    DrawStamp(gfx, new XRect(r.X, pdfPage.Height.Point - r.Y - r.Height, r.Width, r.Height));
             }
             DigitalSignatureHandler.ForDocument(document, new CmsSigner(DigitalSignatureCertificate), options);
             MemoryStream signed = new MemoryStream();
@@ -116,8 +116,14 @@ namespace PDFSignDll
             return signed.ToArray();
         }
 
-        /// <summary>The stamp: the image on the left, right or behind, and the text lines beside it.</summary>
+        /// <summary>The signature widget's appearance: PDFsharp hands over the page rectangle, and the stamp fills the widget's own box.</summary>
         public void DrawAppearance(XGraphics gfx, XRect rect)
+        {
+            DrawStamp(gfx, new XRect(0, 0, rect.Width, rect.Height));
+        }
+
+        /// <summary>The stamp: the image on the left, right or behind, and the text lines beside it.</summary>
+        private void DrawStamp(XGraphics gfx, XRect rect)
         {
             XRect textRect = rect;
             if (SignatureImage != null)
@@ -170,8 +176,12 @@ namespace PDFSignDll
 
             public Task<byte[]> GetSignatureAsync(Stream stream)
             {
+                // The stream is the file being written, positioned at its end.
+                stream.Position = 0;
                 MemoryStream data = new MemoryStream();
-                stream.CopyTo(data);
+                byte[] buffer = new byte[81920];
+                for (int n; (n = stream.Read(buffer, 0, buffer.Length)) > 0;)
+                    data.Write(buffer, 0, n);
                 return Task.FromResult(Sign(data.ToArray()));
             }
 
