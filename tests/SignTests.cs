@@ -110,5 +110,185 @@ namespace Tests
                 Assert.Contains("/Reason(Approved)", File.ReadAllText(pdf));
             }
         }
+    
+        /// <summary>config.xml signing with slot 2 only, by the certificate of that name from the store.</summary>
+        private static void SignWithSlot2(Install install, string certificate)
+        {
+            SerializableData config = new SerializableData();
+            config.signData._SignType = 0;
+            config.signData._SignType2 = 2;
+            config.signData._Certificate2 = certificate;
+            install.Config = config;
+        }
+
+        private static string SignedScanIni(Install install)
+        {
+            install.Scanner("Feeder", Install.Sheet(), Install.Sheet());
+            return install.Ini("REGNAME=Test Company", "FILENAME=doc.pdf", "OUTPATH=" + install.Path("out"), "SCANNERNAME=Feeder", "SIGN=1");
+        }
+
+        [Fact]
+        public void Scan_with_SIGN_signs_the_document_before_it_is_moved()
+        {
+            using (Install install = new Install())
+            {
+                Certificate(install);
+                SignWithSlot2(install, "Test Signer");
+
+                Run run = install.Start("SyletorDirect", null, "SCAN", SignedScanIni(install));
+
+                Assert.Empty(run.Messages);
+                AssertSigned(install.Path("out", "doc.pdf"));
+            }
+        }
+
+        [Fact]
+        public void Scan_with_a_failing_signature_discards_the_document_and_says_so()
+        {
+            using (Install install = new Install())
+            {
+                SignWithSlot2(install, "Nobody");
+
+                Run run = install.Start("SyletorDirect", null, "SCAN", SignedScanIni(install));
+
+                Assert.Equal("Error during signing document", run.Messages.Last());
+                Assert.False(File.Exists(install.Path("out", "doc.pdf")));
+                Assert.False(File.Exists(install.Path("doc.pdf")));
+            }
+        }
+
+        public static void SignSlot2WithoutCertificate(Form form)
+        {
+            form.Tag = "";
+            SetSlot2AndSign(form);
+        }
+
+        [Fact]
+        public void Signing_with_no_certificate_name_fails()
+        {
+            using (Install install = new Install())
+            {
+                string pdf = Pdf(install, 1);
+                byte[] before = File.ReadAllBytes(pdf);
+
+                Run run = install.Start("SyletorDirect", "SignTests.SignSlot2WithoutCertificate", "SETUPSIGN", install.Ini("REGNAME=Test Company"));
+
+                Assert.Equal(new[] { "החתימה נכשלה" }, run.Messages);
+                Assert.Equal(before, File.ReadAllBytes(pdf));
+            }
+        }
+
+        public static void ChooseNoneAndSaveWithCtrlS(Form form)
+        {
+            Install.Find<RadioButton>(form, "rdoNone").Checked = true;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Control | Keys.S) });
+        }
+
+        [Fact]
+        public void Without_arguments_the_signature_settings_open_without_the_licence_check_and_Ctrl_S_saves()
+        {
+            using (Install install = new Install())
+            {
+                Run run = install.Start("SyletorDirect", "SignTests.ChooseNoneAndSaveWithCtrlS");
+
+                Assert.Empty(run.Messages);
+                Assert.Equal(0, install.Config.signData._SignType);
+                Assert.Equal(1, install.Config.signData._SignType2);
+                Assert.Equal("", install.Config.licenseData._SN);
+            }
+        }
+
+        public static void ChangeAndCancel(Form form)
+        {
+            Install.Find<RadioButton>(form, "rdoNone").Checked = true;
+            Install.Find<Button>(form, "btnCancel").PerformClick();
+        }
+
+        [Fact]
+        public void Cancel_leaves_the_signature_settings_as_they_were()
+        {
+            using (Install install = new Install())
+            {
+                string ini = install.Ini("REGNAME=Test Company");
+
+                install.Start("SyletorDirect", "SignTests.ChangeAndCancel", "SETUPSIGN", ini);
+
+                Assert.Equal(1, install.Config.signData._SignType);
+                Assert.NotEqual("", install.Config.licenseData._SN);
+            }
+        }
+
+        [Fact]
+        public void Setupsign_without_a_company_name_says_so_and_opens_nothing()
+        {
+            using (Install install = new Install())
+            {
+                Run run = install.Start("SyletorDirect", null, "SETUPSIGN", install.Ini("OUTPATH=" + install.Path("out")));
+
+                Assert.Equal("Missing Company Name", run.Messages.First());
+                Assert.Equal(0, run.ExitCode);
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public static void SetSlot1SmartSignAndSign(Form form)
+        {
+            Install.Find<RadioButton>(form, "rdoSmartSign").Checked = true;
+            Install.Find<TextBox>(form, "txtServerName").Text = "localhost";
+            Install.Find<TextBox>(form, "txtSignPort").Text = Environment.GetEnvironmentVariable("TEST_SMARTSIGN_PORT");
+            Install.Find<TextBox>(form, "txtCardName").Text = "card7";
+            Install.Find<Button>(form, "btnApply").PerformClick();
+            Install.Find<TextBox>(form, "txtTest").Text = Path.Combine(Application.StartupPath, "in.pdf");
+            Install.Find<Button>(form, "btnTestSign").PerformClick();
+            Install.Find<Button>(form, "btnOK").PerformClick();
+        }
+
+        [Fact]
+        public void A_SmartSign_slot_signs_through_the_server()
+        {
+            using (Install install = new Install())
+            {
+                string p12 = Certificate(install);
+                string pdf = Pdf(install, 1);
+                int port = FreePort();
+                Process server = Process.Start(new ProcessStartInfo("mono", install.Path("SmartSignServer.exe") + " " + port + " " + p12 + " secret card7") { UseShellExecute = false, RedirectStandardOutput = true });
+                try
+                {
+                    server.StandardOutput.ReadLine();
+                    Environment.SetEnvironmentVariable("TEST_SMARTSIGN_PORT", port.ToString());
+
+                    Run run = install.Start("SyletorDirect", "SignTests.SetSlot1SmartSignAndSign", "SETUPSIGN", install.Ini("REGNAME=Test Company"));
+
+                    Assert.Equal(new[] { "המסמך נחתם בהצלחה" }, run.Messages);
+                    AssertSigned(pdf);
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void A_SmartSign_slot_with_no_server_listening_fails()
+        {
+            using (Install install = new Install())
+            {
+                string pdf = Pdf(install, 1);
+                Environment.SetEnvironmentVariable("TEST_SMARTSIGN_PORT", FreePort().ToString());
+
+                Run run = install.Start("SyletorDirect", "SignTests.SetSlot1SmartSignAndSign", "SETUPSIGN", install.Ini("REGNAME=Test Company"));
+
+                Assert.Equal(new[] { "החתימה נכשלה" }, run.Messages);
+            }
+        }
     }
 }
