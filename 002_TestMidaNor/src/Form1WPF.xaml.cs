@@ -177,8 +177,9 @@ namespace TestMidaNor
         {
            ProcessStartInfo si = new ProcessStartInfo();
            Boolean sign = chkSign.Checked;
-           // The configuration program must sit in the same folder as this executable.
-           si.FileName = Application.StartupPath + "\\SyletorDirect.exe";
+           // The configuration program must sit in the same folder as this executable. Under Mono
+           // its folder comes from this path, so the path is joined with the platform's separator.
+           si.FileName = Path.Combine(Application.StartupPath, "SyletorDirect.exe");
 
            si.CreateNoWindow = true;
 
