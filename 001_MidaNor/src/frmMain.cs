@@ -514,9 +514,9 @@ namespace MidaNor
             else
             {
                 // Otherwise a barcode page opens a document, and the pages without a barcode, or
-                // with the same barcode, that follow it join that document. Pages before the first barcode each become a
-                // NoBarcode file. For example, pages none, A, none, B, none give a NoBarcode file,
-                // A.pdf (pages 2 and 3) and B.pdf (pages 4 and 5).
+                // with the same barcode, that follow it join that document. Pages before the
+                // first barcode each become a NoBarcode file. For example, pages none, A, none,
+                // B, none give a NoBarcode file, A.pdf (pages 2 and 3) and B.pdf (pages 4 and 5).
                 String curBarcode = "";
                 for (int i = 0; i < sPath.Length; i++)
                 {
