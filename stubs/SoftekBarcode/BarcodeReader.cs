@@ -176,10 +176,10 @@ namespace SoftekBarcodeLib3
                 components = indexed.Elements[1].ToString().Contains("/DeviceRGB") ? 3 : 1;
             }
             int channels = lookup != null ? 1 : components, stride = (width * bits * channels + 7) / 8;
+            int[] rgb = new int[3];
             for (int y = 0; y < height; y++)
                 for (int x = 0; x < width; x++)
                 {
-                    int[] rgb = new int[3];
                     for (int k = 0; k < 3; k++)
                     {
                         int channel = components == 3 && lookup == null ? k : 0, bit = (x * channels + channel) * bits;
