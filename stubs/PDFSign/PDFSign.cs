@@ -4,6 +4,7 @@
 // visible stamp (position, page, last page or all pages, image left, right or centre, text).
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
@@ -128,7 +129,12 @@ namespace PDFSignDll
             XRect textRect = rect;
             if (SignatureImage != null)
             {
-                using (XImage image = XImage.FromStream(new MemoryStream(SignatureImage)))
+                // PDFsharp reads only JPEG, BMP and 8-bit PNG; System.Drawing reads every format the settings offer.
+                MemoryStream png = new MemoryStream();
+                using (Bitmap bitmap = new Bitmap(new MemoryStream(SignatureImage)))
+                    bitmap.Save(png, ImageFormat.Png);
+                png.Position = 0;
+                using (XImage image = XImage.FromStream(png))
                 {
                     XRect imageRect = rect;
                     if (SignatureImagePosition != SignatureImageType.Center)
