@@ -143,6 +143,43 @@ namespace Tests
             }
         }
 
+        public static void OpenAboutAndLicenceFromSettings(Form form)
+        {
+            if (form.Name == "frmConfig")
+            {
+                Install.Find<Button>(form, "btnAbout").PerformClick();
+                Install.Find<Button>(form, "btnLicense").PerformClick();
+                Install.Find<Button>(form, "btnCancel").PerformClick();
+            }
+            else if (form.Name == "frmLicense")
+                ShowDescriptionAndClose(form);
+            else if (form.Name == "frmAbout")
+            {
+                Console.WriteLine("ABOUT: " + string.Join(" | ", new[] { "lblProduct", "lblVersion", "lblCopyright" }.Select(name => Install.Find<Label>(form, name).Text)));
+                Install.Find<Button>(form, "btnOK").PerformClick();
+            }
+            else
+            {
+                // The file dialog: the file name box is the one combo box still empty.
+                form.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = Path.Combine(Application.StartupPath, "config.ini");
+                ((Button)form.AcceptButton).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void The_settings_About_button_shows_the_product_and_Licence_opens_the_licence_dialog_for_the_INI_chosen()
+        {
+            using (Install install = new Install())
+            {
+                install.Ini("REGNAME=Test Company", "OUTPATH=" + install.Path("out"));
+
+                Run run = install.Start("SyletorDirect", "LicenseTests.OpenAboutAndLicenceFromSettings");
+
+                Assert.Contains("ABOUT: ValmeRix | גרסה " + typeof(frmAbout).Assembly.GetName().Version + " | Copyright © ValmeRix", run.Output);
+                Assert.Contains("DESCRIPTION: נותרו לך " + LicenseUtility.TrialDays + " ימים בתקופת ההערכה שלך.", run.Output);
+            }
+        }
+
         public static void SendLicence(Form form)
         {
             if (form.Name == "frmLicense")

@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -72,7 +74,11 @@ namespace Tests
         {
             Install.Find<TabControl>(form, "tabSign").SelectedIndex = 1;
             Install.Find<RadioButton>(form, "rdoDirectSign2").Checked = true;
-            Install.Find<ComboBox>(form, "cmbCertificate2").Text = form.Tag as string ?? "Test Signer";
+            ComboBox certificates = Install.Find<ComboBox>(form, "cmbCertificate2");
+            if (form.Tag == null)
+                certificates.SelectedItem = "Test Signer";
+            else
+                certificates.Text = (string)form.Tag;
             Install.Find<TextBox>(form, "txtPin2").Text = "1234";
             Install.Find<CheckBox>(form, "chkVisible2").Checked = true;
             Install.Find<TextBox>(form, "txtLeft2").Text = "20";
@@ -83,6 +89,8 @@ namespace Tests
             Install.Find<TextBox>(form, "txtReason2").Text = "Approved";
             Install.Find<TextBox>(form, "txtBy2").Text = "Dana Levi";
             Install.Find<CheckBox>(form, "chkDate2").Checked = true;
+            Install.Find<RadioButton>(form, "rdoWithText2").Checked = true;
+            Install.Find<TextBox>(form, "txtImage2").Text = Path.Combine(Application.StartupPath, "stamp.gif");
             Install.Find<Button>(form, "btnApply").PerformClick();
             Install.Find<TextBox>(form, "txtTest2").Text = Path.Combine(Application.StartupPath, "in.pdf");
             Install.Find<Button>(form, "btnTestSign2").PerformClick();
@@ -97,6 +105,8 @@ namespace Tests
                 Certificate(install);
                 string pdf = Pdf(install, 2);
                 string ini = install.Ini("REGNAME=Test Company");
+                using (Bitmap stamp = new Bitmap(40, 20))
+                    stamp.Save(install.Path("stamp.gif"), ImageFormat.Gif);
 
                 Run run = install.Start("SyletorDirect", "SignTests.SetSlot2AndSign", "SETUPSIGN", ini);
 
@@ -108,6 +118,7 @@ namespace Tests
                 Assert.Equal("1234", CryptUtility.Decrypt(slot._PIN2, "PIN_KEY_PLACEHOLDER"));
                 AssertSigned(pdf);
                 Assert.Contains("/Reason(Approved)", File.ReadAllText(pdf));
+                Assert.Contains("/Subtype/Image", File.ReadAllText(pdf));
             }
         }
     

@@ -12,7 +12,7 @@ namespace MidaNor
             InitializeComponent();
             Assembly assembly = Assembly.GetExecutingAssembly();
             AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute));
-            lblProduct.Text = Application.ProductName;
+            lblProduct.Text = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
             lblVersion.Text = "גרסה " + assembly.GetName().Version;
             lblCopyright.Text = copyright == null ? "" : copyright.Copyright;
         }

@@ -127,6 +127,8 @@ namespace MidaNor
             this.cmbCertificate2 = new System.Windows.Forms.ComboBox();
             this.lblCertificate2 = new System.Windows.Forms.Label();
             this.btnApply = new System.Windows.Forms.Button();
+            this.btnAbout = new System.Windows.Forms.Button();
+            this.btnLicense = new System.Windows.Forms.Button();
             this.grDigSign.SuspendLayout();
             this.grImage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picImage)).BeginInit();
@@ -1298,12 +1300,36 @@ namespace MidaNor
             this.btnApply.UseVisualStyleBackColor = true;
             this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
             // 
+            // btnAbout
+            // 
+            this.btnAbout.Location = new System.Drawing.Point(36, 887);
+            this.btnAbout.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.btnAbout.Name = "btnAbout";
+            this.btnAbout.Size = new System.Drawing.Size(112, 35);
+            this.btnAbout.TabIndex = 49;
+            this.btnAbout.Text = "אודות";
+            this.btnAbout.UseVisualStyleBackColor = true;
+            this.btnAbout.Click += new System.EventHandler(this.btnAbout_Click);
+            // 
+            // btnLicense
+            // 
+            this.btnLicense.Location = new System.Drawing.Point(156, 887);
+            this.btnLicense.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.btnLicense.Name = "btnLicense";
+            this.btnLicense.Size = new System.Drawing.Size(112, 35);
+            this.btnLicense.TabIndex = 50;
+            this.btnLicense.Text = "רישיון";
+            this.btnLicense.UseVisualStyleBackColor = true;
+            this.btnLicense.Click += new System.EventHandler(this.btnLicense_Click);
+            // 
             // frmConfig
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1196, 936);
             this.Controls.Add(this.btnApply);
+            this.Controls.Add(this.btnAbout);
+            this.Controls.Add(this.btnLicense);
             this.Controls.Add(this.tabSign);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
@@ -1460,5 +1486,7 @@ namespace MidaNor
         private System.Windows.Forms.RadioButton rdoNone;
         private System.Windows.Forms.RadioButton rdoNone2;
         private System.Windows.Forms.Button btnApply;
+        private System.Windows.Forms.Button btnAbout;
+        private System.Windows.Forms.Button btnLicense;
     }
 }

@@ -139,7 +139,7 @@ namespace MidaNor
 
                 // Lists the DNS name of each certificate in the current user's personal store.
                 cmbCertificate.Items.Clear();
-                X509Store store = new X509Store(StoreLocation.CurrentUser);
+                X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                 store.Open(OpenFlags.ReadOnly);
 
                 X509Certificate2Enumerator enumerator = store.Certificates.GetEnumerator();
