@@ -43,6 +43,7 @@ namespace MidaNor
             {
                 MessageBox.Show("Missing configuration file");
                 Close();
+                return;
             }
             Configure Config = new Configure(m_sFilePath);
             m_sRegName = Config._Regname;
@@ -52,6 +53,7 @@ namespace MidaNor
             {
                 MessageBox.Show("Missing Company Name");
                 Close();
+                return;
             }
             m_bUser = bUser;
             Global.CheckLicense(m_sRegName, m_sOwner);
@@ -339,7 +341,8 @@ namespace MidaNor
                     config.signData._SSCard = txtCardName.Text;
                     config.signData._SSServer = txtServerName.Text;
                     // Convert.ToInt32 throws on empty, non-numeric or out-of-range text. Fields
-                    // assigned before the throw stay changed in config.
+                    // assigned before the throw stay changed in config, which OK and Apply then do
+                    // not save.
                     config.signData._SSPort = Convert.ToInt32(txtSignPort.Text);
                 }
                 else if (rdoDirectSign.Checked)
@@ -535,7 +538,8 @@ namespace MidaNor
             {
                 config = new SerializableData();
             }
-            SaveSignSettings();
+            if (!SaveSignSettings())
+                return;
             // Replaces config.xml with the merged settings.
             SerializableData.SerializeToXML(config, sConfigPath);
 
@@ -559,7 +563,10 @@ namespace MidaNor
                     // The filter's last entry lets any file through. A file that is not a readable
                     // image throws in the Bitmap constructor before txtImage is updated, so the
                     // previous path stays.
+                    Image old = picImage.Image;
                     picImage.Image = (Image)new Bitmap(open_dialog.FileName);
+                    if (old != null)
+                        old.Dispose();
                     txtImage.Text = open_dialog.FileName;
                 }
             }
@@ -706,7 +713,10 @@ namespace MidaNor
                 if (open_dialog.ShowDialog() == DialogResult.OK)
                 {
                     picImage2.SizeMode = PictureBoxSizeMode.Zoom;
+                    Image old = picImage2.Image;
                     picImage2.Image = (Image)new Bitmap(open_dialog.FileName);
+                    if (old != null)
+                        old.Dispose();
                     txtImage2.Text = open_dialog.FileName;
                 }
             }
@@ -785,7 +795,8 @@ namespace MidaNor
             {
                 config = new SerializableData();
             }
-            SaveSignSettings();
+            if (!SaveSignSettings())
+                return;
             SerializableData.SerializeToXML(config, sConfigPath);
         }
 
