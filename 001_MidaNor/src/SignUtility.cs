@@ -210,7 +210,10 @@ namespace MidaNor
                     System.Threading.Thread.Sleep(1000);
                     bRes = SignFunction(host + (channel == string.Empty ? "" : ":" + channel), port, DocIn, DocIn);
                 }
-                FreeLibrary(pDLL);
+                finally
+                {
+                    FreeLibrary(pDLL);
+                }
 
                 return bRes;
             }
@@ -276,8 +279,9 @@ namespace MidaNor
 
         /// <summary>
         /// Applies the first configured signature, then the second, to the same file, so the second
-        /// signature covers a document that already carries the first. The result is the second
-        /// pass's when it is configured, otherwise the first pass's.
+        /// signature covers a document that already carries the first. A failed first signature
+        /// fails the whole; otherwise the result is the second pass's when it is configured, else
+        /// the first pass's.
         /// </summary>
         public static bool Sign(string sFilePath)
         {
@@ -289,9 +293,9 @@ namespace MidaNor
                     bRes = SignDirect(sFilePath);
                 else
                     bRes = Sign(sFilePath, SmartSignHost, SmartSignPort, SmartSignChannel);
+                if (!bRes)
+                    return false;
             }
-            // bRes is overwritten here, so a failed first signature is not reported when a second
-            // one runs.
             LoadSettings(false);
             if (nSignType != 0)
             {
