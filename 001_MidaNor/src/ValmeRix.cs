@@ -3,6 +3,7 @@ namespace ValmeRix
     /// <summary>TWAIN's pixel types, as the scanner library takes them.</summary>
     public enum STPixelType
     {
+        BW = 0,
         GRAY = 1
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ValmeRix;
 using DebenuPDFLibraryDLL1016;
@@ -201,7 +202,9 @@ namespace MidaNor
                     else
                         Atalasoft.EZTwain.EZTwain.SetPixelType(pixeltype);
 
-                    Atalasoft.EZTwain.EZTwain.SetBitDepth((int)STBits.BINARY);
+                    // A bit depth of 1 belongs to black and white only.
+                    if (!bsth && pixeltype == (int)STPixelType.BW)
+                        Atalasoft.EZTwain.EZTwain.SetBitDepth((int)STBits.BINARY);
                     double resolution = c._ScannerResolution;
                     if (resolution < 0)
                     {
@@ -257,6 +260,7 @@ namespace MidaNor
                         catch (Exception)
                         {
                             MessageBox.Show("EZTwain.Acquire");                            
+                            dib = IntPtr.Zero;
                         }
 
                         // A zero handle means no more pages, or that Acquire threw. Both end the
@@ -273,7 +277,11 @@ namespace MidaNor
                             // In smart-threshold mode the page is scanned in gray and reduced to
                             // black and white here, before it is written.
                             if (bsth)
+                            {
+                                IntPtr gray = dib;
                                 dib = Atalasoft.EZTwain.EZTwain.DIB_SmartThreshold(dib);                            
+                                Atalasoft.EZTwain.EZTwain.DIB_Free(gray);
+                            }
                             index = Atalasoft.EZTwain.EZTwain.DibWritePage(dib);
                         }
                         catch (Exception)
@@ -366,7 +374,8 @@ namespace MidaNor
                                     }
                                     else
                                     {
-                                        File.Delete(outputFile);
+                                        File.Delete(s);
+                                        res.Close();
                                         sErr = "Error during signing document";
                                         return false;
                                     }
@@ -552,7 +561,9 @@ namespace MidaNor
                 }
             } // end of if of c._CopyBarcode == 1           
             File.Delete(sTempPDFPath);
-            return lstDivideOut;
+            // A barcode that comes back after another document is merged again into the same
+            // file, which its file list has kept growing, so that file is listed once.
+            return lstDivideOut.Distinct().ToList();
         }
 
         /// <summary>
