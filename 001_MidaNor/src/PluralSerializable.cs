@@ -30,12 +30,13 @@ namespace MidaNor
         {
             System.Xml.Serialization.XmlSerializer myXmlSerialzier = new
             System.Xml.Serialization.XmlSerializer(typeof(SerializableData));
-            System.IO.StreamReader reader = new System.IO.StreamReader(sFilePath);
-            // A missing file throws before this line, and malformed XML throws
-            // InvalidOperationException here. Neither is caught, so callers must handle them.
-            SerializableData result = (SerializableData)myXmlSerialzier.Deserialize(reader);
-            reader.Close();
-            return result;
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(sFilePath))
+            {
+                // A missing file throws before this line, and malformed XML throws
+                // InvalidOperationException here. Neither is caught, so callers must handle them.
+                SerializableData result = (SerializableData)myXmlSerialzier.Deserialize(reader);
+                return result;
+            }
         }
     }
     [System.Serializable]

@@ -270,7 +270,7 @@ namespace MidaNor
         string lpAppName, // 节点名称
         string lpKeyName, // 键名
         string lpDefault, // 缺省值
-          string lpReturnString, // 返回值
+          System.Text.StringBuilder lpReturnString, // 返回值
         int nSize, // 缓冲区大小
         string lpFilename // 文件路径
      );
@@ -300,12 +300,12 @@ namespace MidaNor
         {
             try
             {
-                string value = new string(' ', 1024);
+                System.Text.StringBuilder value = new System.Text.StringBuilder(1024);
                 int len = GetPrivateProfileString(SectionName, KeyName, DefaultValue, value, 1024, INIPath);
                 if (len > 0)
                 {
-                    string[] arrValue = value.Split(' ');
-                    return value.Substring(0, len);
+                    string[] arrValue = value.ToString().Split(' ');
+                    return value.ToString(0, len);
                 }
                 else
                 {
