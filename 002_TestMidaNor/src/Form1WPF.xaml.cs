@@ -73,6 +73,7 @@ namespace TestMidaNor
             if (!EZTwain.OpenSource(scanName))
             {
                MessageBox.Show("Source not opened");
+               return;
             }
 
             Boolean smartTH = chkSmartTH.Checked;
@@ -88,18 +89,21 @@ namespace TestMidaNor
             if (pixelType < 0)
             {
                MessageBox.Show("Scanner color not defined");
+               EZTwain.CloseSource();
                return;
             }
 
             EZTwain.SetPixelType(pixelType);
-            EZTwain.SetBitDepth(1);
+            // A bit depth of 1 belongs to black and white only.
+            if (pixelType == 0)
+               EZTwain.SetBitDepth(1);
 
-            // Non-numeric or empty text throws here before the check below, and 0 passes the
-            // check.
-            double scanRes = Convert.ToInt32(txtRes.Text);
-            if (scanRes < 0)
+            // Non-numeric or empty text counts as no resolution, as does 0.
+            int scanRes;
+            if (!int.TryParse(txtRes.Text, out scanRes) || scanRes <= 0)
             {
                MessageBox.Show("Scanner resolution not defined");
+               EZTwain.CloseSource();
                return;
             }
 
@@ -129,6 +133,7 @@ namespace TestMidaNor
                catch (Exception)
                {
                   MessageBox.Show("EZTwain.Acquire");
+                  pDib = IntPtr.Zero;
                }
 
                if (pDib == IntPtr.Zero)
@@ -141,7 +146,9 @@ namespace TestMidaNor
                {
                   if (smartTH)
                   {
+                     IntPtr gray = pDib;
                      pDib = EZTwain.DIB_SmartThreshold(pDib);
+                     EZTwain.DIB_Free(gray);
                   }
                   result = EZTwain.DibWritePage(pDib);
                }
@@ -201,6 +208,7 @@ namespace TestMidaNor
               String outPath = fldDlg.SelectedPath;
               txtOutPath.Text = outPath;
            }
+           fldDlg.Dispose();
         }
 
         private void frmTest_Load(object sender, EventArgs e)
