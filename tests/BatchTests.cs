@@ -9,9 +9,10 @@ namespace Tests
 {
     public class BatchTests
     {
+        /// <summary>Pages A, A, none, B, A: the last page's barcode names a document already written, which it joins.</summary>
         private static string[] Batch(Install install, int copyBarcode)
         {
-            install.Scanner("Feeder", Install.Sheet("A"), Install.Sheet("A"), Install.Sheet(), Install.Sheet("B"));
+            install.Scanner("Feeder", Install.Sheet("A"), Install.Sheet("A"), Install.Sheet(), Install.Sheet("B"), Install.Sheet("A"));
             string ini = install.Ini("REGNAME=Test Company", "BATCH=1", "COPYBARCODE=" + copyBarcode, "OUTPATH=" + install.Path("out"), "SCANNERNAME=Feeder", "SCANNERCOLOR=1");
             Run run = install.Start("SyletorDirect", null, "SCAN", ini);
             Assert.Empty(run.Messages);
@@ -35,7 +36,7 @@ namespace Tests
                 Assert.Equal(install.Path("out", "A.pdf") + "\tA", index[0]);
                 Assert.Matches(@"/NoBarcode_\d+\.pdf\t $", index[1]);
                 Assert.Equal(install.Path("out", "B.pdf") + "\tB", index[2]);
-                Assert.Equal(2, Pages(install.Path("out", "A.pdf")));
+                Assert.Equal(3, Pages(install.Path("out", "A.pdf")));
                 Assert.Equal(1, Pages(index[1].Split('\t')[0]));
                 Assert.Equal(1, Pages(install.Path("out", "B.pdf")));
             }
@@ -49,7 +50,7 @@ namespace Tests
                 string[] index = Batch(install, 0);
 
                 Assert.Equal(new[] { install.Path("out", "A.pdf") + "\tA", install.Path("out", "B.pdf") + "\tB" }, index);
-                Assert.Equal(3, Pages(install.Path("out", "A.pdf")));
+                Assert.Equal(4, Pages(install.Path("out", "A.pdf")));
                 Assert.Equal(1, Pages(install.Path("out", "B.pdf")));
             }
         }

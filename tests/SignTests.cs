@@ -122,11 +122,12 @@ namespace Tests
             }
         }
     
-        /// <summary>config.xml signing with slot 2 only, by the certificate of that name from the store.</summary>
-        private static void SignWithSlot2(Install install, string certificate)
+        /// <summary>config.xml signing with slot 2 by the certificate of that name from the store, and with slot 1 only when a name is given for it.</summary>
+        private static void SignWithSlot2(Install install, string certificate, string first = null)
         {
             SerializableData config = new SerializableData();
-            config.signData._SignType = 0;
+            config.signData._SignType = first == null ? 0 : 2;
+            config.signData._Certificate = first;
             config.signData._SignType2 = 2;
             config.signData._Certificate2 = certificate;
             install.Config = config;
@@ -165,6 +166,21 @@ namespace Tests
                 Assert.Equal("Error during signing document", run.Messages.Last());
                 Assert.False(File.Exists(install.Path("out", "doc.pdf")));
                 Assert.False(File.Exists(install.Path("doc.pdf")));
+            }
+        }
+
+        [Fact]
+        public void Scan_with_a_failing_first_signature_fails_though_the_second_signs()
+        {
+            using (Install install = new Install())
+            {
+                Certificate(install);
+                SignWithSlot2(install, "Test Signer", "Nobody");
+
+                Run run = install.Start("SyletorDirect", null, "SCAN", SignedScanIni(install));
+
+                Assert.Equal("Error during signing document", run.Messages.Last());
+                Assert.False(File.Exists(install.Path("out", "doc.pdf")));
             }
         }
 
@@ -229,15 +245,42 @@ namespace Tests
             }
         }
 
+        public static void OKWithAPortThatIsNotANumberThenCancel(Form form)
+        {
+            Install.Find<RadioButton>(form, "rdoSmartSign").Checked = true;
+            Install.Find<TextBox>(form, "txtCardName").Text = "card9";
+            Install.Find<TextBox>(form, "txtSignPort").Text = "port";
+            Install.Find<Button>(form, "btnOK").PerformClick();
+            Install.Find<Button>(form, "btnCancel").PerformClick();
+        }
+
         [Fact]
-        public void Setupsign_without_a_company_name_says_so_and_opens_nothing()
+        public void OK_with_a_port_that_is_not_a_number_says_so_saves_nothing_and_stays_open()
+        {
+            using (Install install = new Install())
+            {
+                Run run = install.Start("SyletorDirect", "SignTests.OKWithAPortThatIsNotANumberThenCancel", "SETUPSIGN", install.Ini("REGNAME=Test Company"));
+
+                Assert.StartsWith("Failed to Save Configuration : ", run.Messages.Single());
+                Assert.Equal("Unknown", install.Config.signData._SSCard);
+            }
+        }
+
+        [Fact]
+        public void Setupsign_without_a_company_name_or_INI_says_so_and_opens_nothing()
         {
             using (Install install = new Install())
             {
                 Run run = install.Start("SyletorDirect", null, "SETUPSIGN", install.Ini("OUTPATH=" + install.Path("out")));
 
-                Assert.Equal("Missing Company Name", run.Messages.First());
+                Assert.Equal(new[] { "Missing Company Name" }, run.Messages);
                 Assert.Equal(0, run.ExitCode);
+                Assert.False(File.Exists(install.Path("config.xml")));
+
+                run = install.Start("SyletorDirect", null, "SETUPSIGN", install.Path("missing.ini"));
+
+                Assert.Equal(new[] { "Missing configuration file" }, run.Messages);
+                Assert.False(File.Exists(install.Path("config.xml")));
             }
         }
 

@@ -63,5 +63,33 @@ namespace Tests
                 Assert.NotNull(configure.Result);
             }
         }
+
+        public static void ScanFromAnUnknownScannerThenWithoutAResolution(Form form)
+        {
+            Install.Find<TextBox>(form, "txtOutPath").Text = Path.Combine(Application.StartupPath, "out");
+            Install.Find<TextBox>(form, "txtFileName").Text = "test.pdf";
+            ComboBox sources = Install.Find<ComboBox>(form, "sourceListBox");
+            sources.Text = "Nowhere";
+            Install.Find<Button>(form, "btnScan").PerformClick();
+            sources.Text = "Feeder";
+            Install.Find<TextBox>(form, "txtRes").Text = "";
+            Install.Find<Button>(form, "btnScan").PerformClick();
+            form.Close();
+        }
+
+        [Fact]
+        public void The_test_program_stops_a_scan_at_an_unknown_scanner_or_a_missing_resolution()
+        {
+            using (Install install = new Install())
+            {
+                install.Scanner("Feeder", Install.Sheet());
+                Directory.CreateDirectory(install.Path("out"));
+
+                Run run = install.Start("TestMidaNor", "TestProgramTests.ScanFromAnUnknownScannerThenWithoutAResolution");
+
+                Assert.Equal(new[] { "Source not opened", "Scanner resolution not defined" }, run.Messages);
+                Assert.False(File.Exists(install.Path("out", "test.pdf")));
+            }
+        }
     }
 }
