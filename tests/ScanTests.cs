@@ -61,7 +61,7 @@ namespace Tests
         {
             if (form.Name != "frmScanner")
                 return;
-            Install.Find<ComboBox>(form, "sourceListBox").Text = "Feeder";
+            Install.Find<ComboBox>(form, "cmbSource").Text = "Feeder";
             Install.Find<ComboBox>(form, "cmbColor").SelectedIndex = 1;
             Install.Find<TextBox>(form, "txtRes").Text = "150";
             Install.Find<CheckBox>(form, "chkBlank").Checked = true;

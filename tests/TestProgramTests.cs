@@ -13,7 +13,7 @@ namespace Tests
     {
         public static void ScanThenConfigure(Form form)
         {
-            ComboBox sources = Install.Find<ComboBox>(form, "sourceListBox");
+            ComboBox sources = Install.Find<ComboBox>(form, "cmbSource");
             Console.WriteLine("SOURCES: " + string.Join(",", sources.Items.Cast<string>()));
             Console.WriteLine("LOADED: " + sources.Text + "|" + Install.Find<ComboBox>(form, "cmbColor").SelectedIndex + "|" + Install.Find<TextBox>(form, "txtRes").Text + "|" + Install.Find<CheckBox>(form, "chkBlank").Checked);
             Install.Find<TextBox>(form, "txtOutPath").Text = Path.Combine(Application.StartupPath, "out");
@@ -68,7 +68,7 @@ namespace Tests
         {
             Install.Find<TextBox>(form, "txtOutPath").Text = Path.Combine(Application.StartupPath, "out");
             Install.Find<TextBox>(form, "txtFileName").Text = "test.pdf";
-            ComboBox sources = Install.Find<ComboBox>(form, "sourceListBox");
+            ComboBox sources = Install.Find<ComboBox>(form, "cmbSource");
             sources.Text = "Nowhere";
             Install.Find<Button>(form, "btnScan").PerformClick();
             sources.Text = "Feeder";

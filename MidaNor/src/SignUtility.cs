@@ -62,7 +62,7 @@ namespace MidaNor
           )]
         private delegate string dGetErrorString();
 
-        const string SmartSignServerDLL = "SmartSignClientDLL.dll";
+        const string SmartSignClientDLL = "SmartSignClientDLL.dll";
         const string SmartSignProcCheckConnection = "CheckConnection";
         const string SmartSignProcSign = "Sign";
         const string SmartSignProcGetErrorString = "GetErrorString";
@@ -71,7 +71,7 @@ namespace MidaNor
         {
             // The client DLL is loaded from the application folder and freed again on every call,
             // so no handle is held between calls.
-            IntPtr pDLL = LoadLibrary(Path.Combine(Application.StartupPath, SmartSignServerDLL));
+            IntPtr pDLL = LoadLibrary(Path.Combine(Application.StartupPath, SmartSignClientDLL));
             if (pDLL == IntPtr.Zero)
                 return false;
             IntPtr pAddressOfCheckConnection = GetProcAddress(pDLL, SmartSignProcCheckConnection);
@@ -175,7 +175,7 @@ namespace MidaNor
                 dCheckConnection CheckConnectionFunction;
                 dSign SignFunction;
 
-                pDLL = LoadLibrary(Path.Combine(Application.StartupPath, SmartSignServerDLL));
+                pDLL = LoadLibrary(Path.Combine(Application.StartupPath, SmartSignClientDLL));
                 if (pDLL == IntPtr.Zero)
                     return false;
                 pAddressOfCheckConnection = GetProcAddress(pDLL, SmartSignProcCheckConnection);
@@ -341,14 +341,14 @@ namespace MidaNor
                 else
                     oPDFSign.SignaturePage = Convert.ToInt32(sPage);
 
-                Point pLocation = oPDFSign.DocumentProperties.DocumentPageSize(1);
+                Point pPageSize = oPDFSign.DocumentProperties.DocumentPageSize(1);
 
                 // PDF page coordinates start at the bottom-left, while the configured Top is
                 // measured from the top edge, so the box's Y is pageHeight - Top - Height.
                 // Example: page height 842, Top 100, Height 50 gives Y 692. Page 1's size is used
                 // whatever SignaturePage is. Convert.ToInt16 throws above 32767, and the catch
                 // below reports that.
-                oPDFSign.SignaturePosition = new Rectangle(Convert.ToInt16(sLeft), pLocation.Y - Convert.ToInt16(sTop) - Convert.ToInt16(sHeight), Convert.ToInt16(sWidth), Convert.ToInt16(sHeight));
+                oPDFSign.SignaturePosition = new Rectangle(Convert.ToInt16(sLeft), pPageSize.Y - Convert.ToInt16(sTop) - Convert.ToInt16(sHeight), Convert.ToInt16(sWidth), Convert.ToInt16(sHeight));
 
                 oPDFSign.VisibleSignature = bVisible;
                 if (bVisible == true)

@@ -78,7 +78,7 @@ namespace MidaNor
 		/// Panel, so tab contents move too, but the form's own children are not moved. Mirroring
 		/// twice restores the original layout.
 		/// </summary>
-		private void ApplyRTL(Boolean yes, Control startControl)
+		private void ApplyRTL(Boolean setRTL, Control startControl)
 		{
 			if ((startControl is Panel || startControl is GroupBox ))
 			{
@@ -90,7 +90,7 @@ namespace MidaNor
 
 			foreach (Control c in startControl.Controls)
 			{
-				ApplyRTL(yes, c);
+				ApplyRTL(setRTL, c);
 			}
 		}
 

@@ -303,13 +303,13 @@ namespace MidaNor
             ApplyRTL(setRTL, this);
         }
 
-        private void ApplyRTL(bool yes, Control startControl)
+        private void ApplyRTL(bool setRTL, Control startControl)
         {
             try
             {
                     // Only children of a Panel or GroupBox are moved. The form's own children are
                     // laid out through RightToLeftLayout in the designer. The move happens
-                    // whatever "yes" is, so calling this again flips the controls back rather than
+                    // whatever setRTL is, so calling this again flips the controls back rather than
                     // restoring left-to-right.
                     if (startControl is Panel || startControl is GroupBox)
                     {
@@ -317,7 +317,7 @@ namespace MidaNor
                         {
                             control.Location = CalculateRTL(control.Location, startControl.Size, control.Size);
 
-                            if (yes)
+                            if (setRTL)
                             {
                                 control.RightToLeft = RightToLeft.Yes;
                             }
@@ -331,7 +331,7 @@ namespace MidaNor
                 // parent.
                 foreach (Control control in startControl.Controls)
                 {
-                    ApplyRTL(yes, control);
+                    ApplyRTL(setRTL, control);
                 }
             }
             catch (Exception ex)

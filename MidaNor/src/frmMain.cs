@@ -24,7 +24,7 @@ namespace MidaNor
         private string m_sConfigFileName = null;
         bool bOneERP = false;
         [System.Runtime.InteropServices.DllImport("kernel32")]
-        public static extern int LoadLibrary(string librayName);
+        public static extern int LoadLibrary(string libraryName);
 
         /// <summary>
         /// args[0] is the action and args[1] the configuration file path, so both must be given.
@@ -249,7 +249,7 @@ namespace MidaNor
                             Atalasoft.EZTwain.EZTwain.SetBlankPageThreshold(c._ScannerThreshold);
                     }
                     
-                    int index = 0;
+                    int result = 0;
                     Atalasoft.EZTwain.EZTwain.BeginMultipageFile(outputFile);
                     do
                     {
@@ -271,7 +271,7 @@ namespace MidaNor
                         }
                         // Reset for each page, so the DIB_Free decision below depends only on this
                         // page's write.
-                        index = 0;
+                        result = 0;
                         try
                         {
                             // In smart-threshold mode the page is scanned in gray and reduced to
@@ -282,13 +282,13 @@ namespace MidaNor
                                 dib = Atalasoft.EZTwain.EZTwain.DIB_SmartThreshold(dib);                            
                                 Atalasoft.EZTwain.EZTwain.DIB_Free(gray);
                             }
-                            index = Atalasoft.EZTwain.EZTwain.DibWritePage(dib);
+                            result = Atalasoft.EZTwain.EZTwain.DibWritePage(dib);
                         }
                         catch (Exception)
                         {
                             MessageBox.Show("EZTwain.DibWritePage");
                         }
-                        if (index == 0)
+                        if (result == 0)
                         {
                             try
                             {
@@ -303,7 +303,7 @@ namespace MidaNor
                     while (!Atalasoft.EZTwain.EZTwain.IsDone());
                     Atalasoft.EZTwain.EZTwain.CloseSource();
                     // The multipage file must be closed before it is moved, signed or split.
-                    index = Atalasoft.EZTwain.EZTwain.EndMultipageFile();
+                    result = Atalasoft.EZTwain.EZTwain.EndMultipageFile();
                     if (Atalasoft.EZTwain.EZTwain.LastErrorCode() != 0)
                     {
                         Atalasoft.EZTwain.EZTwain.ReportLastError("Unable to scan.");
@@ -345,7 +345,7 @@ namespace MidaNor
                         else
                         {
                             // File.CreateText overwrites any scan.txt left from an earlier batch.
-                            StreamWriter res = File.CreateText(System.IO.Path.Combine(m_sOutPath, "scan.txt"));
+                            StreamWriter indexFile = File.CreateText(System.IO.Path.Combine(m_sOutPath, "scan.txt"));
 
                             String sResult = "";
                             List<String> lst = OrderDocs(outputFile, ref sResult);
@@ -354,13 +354,13 @@ namespace MidaNor
                             if (lst.Count == 0)
                             {
                                 MessageBox.Show(sResult);
-                                res.Close();
+                                indexFile.Close();
                                 return true;
                             }
-                            String sOutputFile = "";
+                            String sTempFolder = "";
                             foreach (String s in lst)
                             {
-                                sOutputFile = System.IO.Path.GetDirectoryName(s);
+                                sTempFolder = System.IO.Path.GetDirectoryName(s);
                                 if (c._Sign == 1 && Global.CheckSigningState())
                                 {
                                     if (SignUtility.Sign(s))
@@ -375,7 +375,7 @@ namespace MidaNor
                                     else
                                     {
                                         File.Delete(s);
-                                        res.Close();
+                                        indexFile.Close();
                                         sErr = "Error during signing document";
                                         return false;
                                     }
@@ -389,16 +389,16 @@ namespace MidaNor
                                 // Each index line is the final path, a tab, then the barcode taken
                                 // from the file name. NoBarcode files get a single space, so the
                                 // second column is never empty.
-                                String sTemp = System.IO.Path.GetFileNameWithoutExtension(s);
-                                if (sTemp.IndexOf("NoBarcode") >= 0)
-                                    sTemp = " ";
-                                res.WriteLine(System.IO.Path.Combine(m_sOutPath, System.IO.Path.GetFileName(s)) + "\t" + sTemp);
+                                String sBarcode = System.IO.Path.GetFileNameWithoutExtension(s);
+                                if (sBarcode.IndexOf("NoBarcode") >= 0)
+                                    sBarcode = " ";
+                                indexFile.WriteLine(System.IO.Path.Combine(m_sOutPath, System.IO.Path.GetFileName(s)) + "\t" + sBarcode);
                             }
 
-                            res.Close();
+                            indexFile.Close();
                             // Every document path lies in the temporary page folder, so deleting
                             // the folder of the last one removes all the leftover pages.
-                            Directory.Delete(sOutputFile, true);
+                            Directory.Delete(sTempFolder, true);
                         }
                     }
                 }
@@ -473,25 +473,25 @@ namespace MidaNor
                 String curBarcode = "";
                 for (int i = 0; i < sPath.Length; i++)
                 {
-                    String ss = ScanBarcode(sPath[i], ref sResult);
+                    String sBarcode = ScanBarcode(sPath[i], ref sResult);
                     String outDocPath = "";
-                    if (ss.Length > 0)
+                    if (sBarcode.Length > 0)
                     {
                         if (curBarcode.Length > 0)
                         {
-                            if (curBarcode != ss)
+                            if (curBarcode != sBarcode)
                             {
                                 outDocPath = BarcodeDocPath(sTempPDFPath, curBarcode);
                                 // The barcode string is also the name of the file list, so
                                 // AddToFileList and MergeFileList must get the same value for one
                                 // document.
                                 QP.MergeFileList(curBarcode, outDocPath);
-                                curBarcode = ss;
+                                curBarcode = sBarcode;
                                 lstDivideOut.Add(outDocPath);
                             }
                         }
                         else
-                            curBarcode = ss;
+                            curBarcode = sBarcode;
                         QP.AddToFileList(curBarcode, sPath[i]);
                         //if it's the last page
                         if (i == sPath.Length - 1)
@@ -507,7 +507,7 @@ namespace MidaNor
                         {
                             outDocPath = BarcodeDocPath(sTempPDFPath, curBarcode);
                             QP.MergeFileList(curBarcode, outDocPath);
-                            curBarcode = ss;
+                            curBarcode = sBarcode;
                             lstDivideOut.Add(outDocPath);
                         }
 
@@ -529,16 +529,16 @@ namespace MidaNor
                 String curBarcode = "";
                 for (int i = 0; i < sPath.Length; i++)
                 {
-                    String ss = ScanBarcode(sPath[i], ref sResult);
-                    if (ss.Length > 0)
+                    String sBarcode = ScanBarcode(sPath[i], ref sResult);
+                    if (sBarcode.Length > 0)
                     {
-                        if (curBarcode.Length > 0 && curBarcode != ss)
+                        if (curBarcode.Length > 0 && curBarcode != sBarcode)
                         {
                                 String outDocPath = BarcodeDocPath(sTempPDFPath, curBarcode);
                                 QP.MergeFileList(curBarcode, outDocPath);
                                 lstDivideOut.Add(outDocPath);
                         }
-                        curBarcode = ss;
+                        curBarcode = sBarcode;
                     }
                     if (curBarcode.Length > 0)
                     {

@@ -16,7 +16,7 @@ namespace MidaNor
         private void InitializeComponent()
         {
             this.lblScanName = new System.Windows.Forms.Label();
-            this.sourceListBox = new System.Windows.Forms.ComboBox();
+            this.cmbSource = new System.Windows.Forms.ComboBox();
             this.lblRes = new System.Windows.Forms.Label();
             this.txtRes = new System.Windows.Forms.TextBox();
             this.lblColor = new System.Windows.Forms.Label();
@@ -38,13 +38,13 @@ namespace MidaNor
             this.lblScanName.TabIndex = 0;
             this.lblScanName.Text = "שם סורק:";
             // 
-            // sourceListBox
+            // cmbSource
             // 
-            this.sourceListBox.FormattingEnabled = true;
-            this.sourceListBox.Location = new System.Drawing.Point(108, 12);
-            this.sourceListBox.Name = "sourceListBox";
-            this.sourceListBox.Size = new System.Drawing.Size(300, 21);
-            this.sourceListBox.TabIndex = 1;
+            this.cmbSource.FormattingEnabled = true;
+            this.cmbSource.Location = new System.Drawing.Point(108, 12);
+            this.cmbSource.Name = "cmbSource";
+            this.cmbSource.Size = new System.Drawing.Size(300, 21);
+            this.cmbSource.TabIndex = 1;
             // 
             // lblRes
             // 
@@ -149,7 +149,7 @@ namespace MidaNor
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(420, 187);
             this.Controls.Add(this.lblScanName);
-            this.Controls.Add(this.sourceListBox);
+            this.Controls.Add(this.cmbSource);
             this.Controls.Add(this.lblRes);
             this.Controls.Add(this.txtRes);
             this.Controls.Add(this.lblColor);
@@ -176,7 +176,7 @@ namespace MidaNor
         }
 
         private System.Windows.Forms.Label lblScanName;
-        private System.Windows.Forms.ComboBox sourceListBox;
+        private System.Windows.Forms.ComboBox cmbSource;
         private System.Windows.Forms.Label lblRes;
         private System.Windows.Forms.TextBox txtRes;
         private System.Windows.Forms.Label lblColor;

@@ -27,10 +27,10 @@ namespace MidaNor
                 if (EZTwain.GetSourceList())
                 {
                     while (EZTwain.GetNextSourceName(sbProductName))
-                        sourceListBox.Items.Add(sbProductName.ToString());
+                        cmbSource.Items.Add(sbProductName.ToString());
                 }
                 SerializableData cfg = File.Exists(sConfigPath) ? SerializableData.DeserializeFromXML(sConfigPath) : new SerializableData();
-                sourceListBox.Text = cfg.scannerData.Name;
+                cmbSource.Text = cfg.scannerData.Name;
                 cmbColor.SelectedIndex = cfg.scannerData.ScanColor;
                 chkDuplex.Checked = cfg.scannerData.Duplex;
                 chkSmartTH.Checked = cfg.scannerData.SmartTH;
@@ -55,8 +55,8 @@ namespace MidaNor
             try
             {
                 SerializableData cfg = File.Exists(sConfigPath) ? SerializableData.DeserializeFromXML(sConfigPath) : new SerializableData();
-                cfg.scannerData.Name = sourceListBox.Text;
-                cfg.scannerData.Idx = sourceListBox.Items.IndexOf(sourceListBox.Text);
+                cfg.scannerData.Name = cmbSource.Text;
+                cfg.scannerData.Idx = cmbSource.Items.IndexOf(cmbSource.Text);
                 cfg.scannerData.Resolution = Convert.ToDouble(txtRes.Text);
                 cfg.scannerData.ScanColor = cmbColor.SelectedIndex;
                 cfg.scannerData.Duplex = chkDuplex.Checked;

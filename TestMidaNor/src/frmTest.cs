@@ -33,7 +33,7 @@ namespace TestMidaNor
         private System.Windows.Forms.TextBox txtRes;
         private System.Windows.Forms.Label lblRes;
         private System.Windows.Forms.Label lblScanName;
-        private System.Windows.Forms.ComboBox sourceListBox;
+        private System.Windows.Forms.ComboBox cmbSource;
         private System.Windows.Forms.CheckBox chkDuplex;
         private System.Windows.Forms.CheckBox chkBlank;
         private System.Windows.Forms.TextBox txtBlank;
@@ -63,7 +63,7 @@ namespace TestMidaNor
             EZTwain.SetFileAppendFlag(false);
 
             String scanName = "";
-            scanName = sourceListBox.Text;
+            scanName = cmbSource.Text;
             if (scanName.Length == 0)
             {
                MessageBox.Show("Scanner not defined");
@@ -215,7 +215,7 @@ namespace TestMidaNor
         {
            try
            {
-              sourceListBox.Items.Clear();
+              cmbSource.Items.Clear();
               EZTwain.UniversalLicense("Example Licensee LTD", 0);
               StringBuilder sbProductName = new StringBuilder();
               string strProductName;
@@ -227,7 +227,7 @@ namespace TestMidaNor
                  while (EZTwain.GetNextSourceName(sbProductName))
                  {
                     strProductName = sbProductName.ToString();
-                    sourceListBox.Items.Add(strProductName);
+                    cmbSource.Items.Add(strProductName);
                     sbProductName.EnsureCapacity(64);
                  }
               }
@@ -236,15 +236,15 @@ namespace TestMidaNor
                  MessageBox.Show("No TWAIN devices found.");
               }
 
-              String modulePath = Application.StartupPath + "\\config.xml";
+              String configPath = Application.StartupPath + "\\config.xml";
 
               SerializableData cfg = null;
               // On first run the defaults are written to config.xml, so later runs load the same
               // values.
-              if (File.Exists(modulePath))
+              if (File.Exists(configPath))
               {
                  //Deserilize
-                 cfg = SerializableData.DeserializeFromXML(modulePath);
+                 cfg = SerializableData.DeserializeFromXML(configPath);
               }
               else
               {
@@ -258,12 +258,12 @@ namespace TestMidaNor
                  cfg.scannerData.Threshold = 0.02;
 
                  //Serialize
-                 SerializableData.SerializeToXML(cfg, modulePath);
+                 SerializableData.SerializeToXML(cfg, configPath);
               }
 
               // The scan reads the combo's Text, so an empty saved name leaves scanning stopped at
               // "Scanner not defined".
-              sourceListBox.SelectedText = cfg.scannerData.Name;
+              cmbSource.SelectedText = cfg.scannerData.Name;
               cmbColor.SelectedIndex = cfg.scannerData.ScanColor;
               chkDuplex.Checked = cfg.scannerData.Duplex;
               chkSmartTH.Checked = cfg.scannerData.SmartTH;
@@ -315,7 +315,7 @@ namespace TestMidaNor
            this.txtRes = new System.Windows.Forms.TextBox();
            this.lblRes = new System.Windows.Forms.Label();
            this.lblScanName = new System.Windows.Forms.Label();
-           this.sourceListBox = new System.Windows.Forms.ComboBox();
+           this.cmbSource = new System.Windows.Forms.ComboBox();
            this.chkDuplex = new System.Windows.Forms.CheckBox();
            this.chkBlank = new System.Windows.Forms.CheckBox();
            this.txtBlank = new System.Windows.Forms.TextBox();
@@ -462,13 +462,13 @@ namespace TestMidaNor
            this.lblScanName.TabIndex = 31;
            this.lblScanName.Text = "Scanner Name:";
            // 
-           // sourceListBox
+           // cmbSource
            // 
-           this.sourceListBox.FormattingEnabled = true;
-           this.sourceListBox.Location = new System.Drawing.Point(106, 65);
-           this.sourceListBox.Name = "sourceListBox";
-           this.sourceListBox.Size = new System.Drawing.Size(627, 21);
-           this.sourceListBox.TabIndex = 30;
+           this.cmbSource.FormattingEnabled = true;
+           this.cmbSource.Location = new System.Drawing.Point(106, 65);
+           this.cmbSource.Name = "cmbSource";
+           this.cmbSource.Size = new System.Drawing.Size(627, 21);
+           this.cmbSource.TabIndex = 30;
            // 
            // chkDuplex
            // 
@@ -532,7 +532,7 @@ namespace TestMidaNor
            this.Controls.Add(this.txtRes);
            this.Controls.Add(this.lblRes);
            this.Controls.Add(this.lblScanName);
-           this.Controls.Add(this.sourceListBox);
+           this.Controls.Add(this.cmbSource);
            this.Controls.Add(this.chkManual);
            this.Controls.Add(this.chkBatch);
            this.Controls.Add(this.btnOut);
