@@ -23,12 +23,10 @@ namespace MidaNor
         /// <summary>
         /// Sends an email with the license key
         /// </summary>
-        public static bool SendLicense(string sKey, string sName, string sCompany)
+        public static bool SendLicense(string sBody, string sName, string sCompany)
         {
             try
             {
-                string sBody;
-                sBody = sKey;
                 Microsoft.Office.Interop.Outlook.Application outlook = new Microsoft.Office.Interop.Outlook.Application();
                 Microsoft.Office.Interop.Outlook.MailItem item = outlook.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem) as Microsoft.Office.Interop.Outlook.MailItem;
 

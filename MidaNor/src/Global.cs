@@ -304,7 +304,6 @@ namespace MidaNor
                 int len = GetPrivateProfileString(SectionName, KeyName, DefaultValue, value, 1024, INIPath);
                 if (len > 0)
                 {
-                    string[] arrValue = value.ToString().Split(' ');
                     return value.ToString(0, len);
                 }
                 else

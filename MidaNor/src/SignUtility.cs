@@ -316,22 +316,22 @@ namespace MidaNor
                 // box.
                 if (sCertName.Length < 1)
                 {
-                    Global.Write2Log(String.Format("Missing Certificate"));
+                    Global.Write2Log("Missing Certificate");
                     return false;
                 }
 
                 if (sPIN.Length < 0)
                 {
-                    Global.Write2Log(String.Format("Missing Pin Code"));
+                    Global.Write2Log("Missing Pin Code");
                     return false;
                 }
-                Global.Write2Log(String.Format("Begin signing"));
+                Global.Write2Log("Begin signing");
                 PDFSign oPDFSign = new PDFSign();
                 oPDFSign.LoadPDFDocument(File.ReadAllBytes(sFilePath));
                 // The certificate is searched by common name in the current user's personal store.
                 oPDFSign.DigitalSignatureCertificate = oPDFSign.LoadCertificate(false, DigitalCertificateSearchCriteria.CommonName, sCertName, DigitalCertificateScope.UserMy, true);
 
-                Global.Write2Log(String.Format("Certficate loaded"));
+                Global.Write2Log("Certficate loaded");
                 // Page "0" puts the stamp on every page, and "-1" puts it on the last page. Any
                 // other value is a 1-based page number, and a value that is not a number throws.
                 if (sPage == "0")

@@ -207,7 +207,7 @@ namespace MidaNor
                 {
                     Bitmap bmp = new Bitmap(config.signData._ImagePath);
                     picImage.SizeMode = PictureBoxSizeMode.StretchImage;
-                    picImage.Image = (Image)bmp;
+                    picImage.Image = bmp;
                 }
                 // _SignType uses 0 for none, 1 for the SmartSign server fields and 2 for the local
                 // certificate. Any other value checks no radio and leaves both groups at their
@@ -293,7 +293,7 @@ namespace MidaNor
                 {
                     Bitmap bmp = new Bitmap(config.signData._ImagePath2);
                     picImage2.SizeMode = PictureBoxSizeMode.StretchImage;
-                    picImage2.Image = (Image)bmp;
+                    picImage2.Image = bmp;
                 }
                 // Same type codes as _SignType.
                 if (config.signData._SignType2 == 0)
@@ -555,8 +555,7 @@ namespace MidaNor
 
                 //image filters  
                 open_dialog.Title = "Open Image";
-                open_dialog.Filter = "";
-                open_dialog.Filter = string.Format("JPEG Files (*.JPG;*.JPEG;*.JPE;*.JFIF)|*.JPG;*.JPEG;*.JPE;*.JFIF|BMP Files (*.BMP;*.DIB;*.RLE)|*.BMP;*.DIB;*.RLE|GIF Files (*.GIF)|*.GIF|TIFF Files (*.TIF;*.TIFF)|*.TIF;*.TIFF|PNG Files (*.PNG)|*.PNG|All Files (*.*)|*.*");
+                open_dialog.Filter = "JPEG Files (*.JPG;*.JPEG;*.JPE;*.JFIF)|*.JPG;*.JPEG;*.JPE;*.JFIF|BMP Files (*.BMP;*.DIB;*.RLE)|*.BMP;*.DIB;*.RLE|GIF Files (*.GIF)|*.GIF|TIFF Files (*.TIF;*.TIFF)|*.TIF;*.TIFF|PNG Files (*.PNG)|*.PNG|All Files (*.*)|*.*";
                 if (open_dialog.ShowDialog() == DialogResult.OK)
                 {
                     picImage.SizeMode = PictureBoxSizeMode.Zoom;
@@ -564,7 +563,7 @@ namespace MidaNor
                     // image throws in the Bitmap constructor before txtImage is updated, so the
                     // previous path stays.
                     Image old = picImage.Image;
-                    picImage.Image = (Image)new Bitmap(open_dialog.FileName);
+                    picImage.Image = new Bitmap(open_dialog.FileName);
                     if (old != null)
                         old.Dispose();
                     txtImage.Text = open_dialog.FileName;
@@ -649,8 +648,7 @@ namespace MidaNor
                 OpenFileDialog open_dialog = new OpenFileDialog();
 
                 open_dialog.Title = "Open PDF file";
-                open_dialog.Filter = "";
-                open_dialog.Filter = string.Format("PDF Files (*.PDF)|*.PDF");
+                open_dialog.Filter = "PDF Files (*.PDF)|*.PDF";
                 if (open_dialog.ShowDialog() == DialogResult.OK)
                 {
                     txtTest.Text = open_dialog.FileName;
@@ -686,8 +684,7 @@ namespace MidaNor
                 OpenFileDialog open_dialog = new OpenFileDialog();
 
                 open_dialog.Title = "Open PDF file";
-                open_dialog.Filter = "";
-                open_dialog.Filter = string.Format("PDF Files (*.PDF)|*.PDF");
+                open_dialog.Filter = "PDF Files (*.PDF)|*.PDF";
                 if (open_dialog.ShowDialog() == DialogResult.OK)
                 {
                     txtTest2.Text = open_dialog.FileName;
@@ -708,13 +705,12 @@ namespace MidaNor
 
                 //image filters  
                 open_dialog.Title = "Open Image";
-                open_dialog.Filter = "";
-                open_dialog.Filter = string.Format("JPEG Files (*.JPG;*.JPEG;*.JPE;*.JFIF)|*.JPG;*.JPEG;*.JPE;*.JFIF|BMP Files (*.BMP;*.DIB;*.RLE)|*.BMP;*.DIB;*.RLE|GIF Files (*.GIF)|*.GIF|TIFF Files (*.TIF;*.TIFF)|*.TIF;*.TIFF|PNG Files (*.PNG)|*.PNG|All Files (*.*)|*.*");
+                open_dialog.Filter = "JPEG Files (*.JPG;*.JPEG;*.JPE;*.JFIF)|*.JPG;*.JPEG;*.JPE;*.JFIF|BMP Files (*.BMP;*.DIB;*.RLE)|*.BMP;*.DIB;*.RLE|GIF Files (*.GIF)|*.GIF|TIFF Files (*.TIF;*.TIFF)|*.TIF;*.TIFF|PNG Files (*.PNG)|*.PNG|All Files (*.*)|*.*";
                 if (open_dialog.ShowDialog() == DialogResult.OK)
                 {
                     picImage2.SizeMode = PictureBoxSizeMode.Zoom;
                     Image old = picImage2.Image;
-                    picImage2.Image = (Image)new Bitmap(open_dialog.FileName);
+                    picImage2.Image = new Bitmap(open_dialog.FileName);
                     if (old != null)
                         old.Dispose();
                     txtImage2.Text = open_dialog.FileName;

@@ -62,8 +62,7 @@ namespace TestMidaNor
             // extended.
             EZTwain.SetFileAppendFlag(false);
 
-            String scanName = "";
-            scanName = cmbSource.Text;
+            String scanName = cmbSource.Text;
             if (scanName.Length == 0)
             {
                MessageBox.Show("Scanner not defined");
@@ -183,7 +182,6 @@ namespace TestMidaNor
         private void btnConfig_Click(object sender, EventArgs e)
         {
            ProcessStartInfo si = new ProcessStartInfo();
-           Boolean sign = chkSign.Checked;
            // The configuration program must sit in the same folder as this executable. Under Mono
            // its folder comes from this path, so the path is joined with the platform's separator.
            si.FileName = Path.Combine(Application.StartupPath, "SyletorDirect.exe");
@@ -194,7 +192,6 @@ namespace TestMidaNor
            {
               // This blocks the form until the configuration program exits.
               process.WaitForExit();
-              int exitCode = process.ExitCode;
            }
         }
 
@@ -205,8 +202,7 @@ namespace TestMidaNor
 
            if (fldDlg.SelectedPath.Length > 0)
            {
-              String outPath = fldDlg.SelectedPath;
-              txtOutPath.Text = outPath;
+              txtOutPath.Text = fldDlg.SelectedPath;
            }
            fldDlg.Dispose();
         }
@@ -218,7 +214,6 @@ namespace TestMidaNor
               cmbSource.Items.Clear();
               EZTwain.UniversalLicense("Example Licensee LTD", 0);
               StringBuilder sbProductName = new StringBuilder();
-              string strProductName;
               if (EZTwain.GetSourceList())
               {
                  // The buffer is resized before every call so each scanner name has room for 64
@@ -226,8 +221,7 @@ namespace TestMidaNor
                  sbProductName.EnsureCapacity(64);
                  while (EZTwain.GetNextSourceName(sbProductName))
                  {
-                    strProductName = sbProductName.ToString();
-                    cmbSource.Items.Add(strProductName);
+                    cmbSource.Items.Add(sbProductName.ToString());
                     sbProductName.EnsureCapacity(64);
                  }
               }
