@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Atalasoft.EZTwain;
 using MidaNor;
+using ValmeRix;
 
 namespace TestMidaNor
 {
@@ -83,7 +84,7 @@ namespace TestMidaNor
             {
                // Smart thresholding overrides the colour choice with index 1, the "Gray" entry,
                // and so also skips the unselected-colour check below.
-               pixelType = 1;
+               pixelType = (int)STPixelType.GRAY;
             }
             if (pixelType < 0)
             {
@@ -94,8 +95,8 @@ namespace TestMidaNor
 
             EZTwain.SetPixelType(pixelType);
             // A bit depth of 1 belongs to black and white only.
-            if (pixelType == 0)
-               EZTwain.SetBitDepth(1);
+            if (pixelType == (int)STPixelType.BW)
+               EZTwain.SetBitDepth((int)STBits.BINARY);
 
             // Non-numeric or empty text counts as no resolution, as does 0.
             int scanRes;
@@ -114,7 +115,7 @@ namespace TestMidaNor
             EZTwain.EnableDuplex(chkDuplex.Checked);
             EZTwain.SetMultiTransfer(true);
             EZTwain.SelectFeeder(true);
-            EZTwain.SetBlankPageMode(chkBlank.Checked ? 1 : 0);
+            EZTwain.SetBlankPageMode(chkBlank.Checked ? (int)STOption.Bool.ON : (int)STOption.Bool.OFF);
             EZTwain.SetBlankPageThreshold(Convert.ToDouble(txtBlank.Text));
 
             String outFile = Path.Combine(txtOutPath.Text, txtFileName.Text);
