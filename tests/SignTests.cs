@@ -21,12 +21,14 @@ namespace Tests
 {
     public class SignTests
     {
-        /// <summary>A certificate "Test Signer" with its key, as a PKCS#12 file and in the install's user store.</summary>
+        /// <summary>
+        /// The certificate "Test Signer" with its key (signer.pem), as a PKCS#12 file and in the install's user store. It is
+        /// fixed, as Mono's store finds no private key for some freshly made certificates (about one in thirty).
+        /// </summary>
         private static string Certificate(Install install)
         {
             string p12 = install.Path("signer.p12");
-            Shell("openssl", "req -x509 -newkey rsa:2048 -nodes -days 30 -subj \"/CN=Test Signer\" -keyout " + install.Path("key.pem") + " -out " + install.Path("cert.pem"), null);
-            Shell("openssl", "pkcs12 -export -legacy -passout pass:secret -inkey " + install.Path("key.pem") + " -in " + install.Path("cert.pem") + " -out " + p12, null);
+            Shell("openssl", "pkcs12 -export -legacy -passout pass:secret -in " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "signer.pem") + " -out " + p12, null);
             Shell("certmgr", "-add -c -p secret My " + p12, install.Path("config"));
             return p12;
         }
